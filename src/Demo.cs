@@ -198,6 +198,14 @@ public class Demo : MonoBehaviour {
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
+            if (bannerview != null)
+            {
+                bannerview.Destroy();
+            }
+            if (interstitial != null)
+            {
+                interstitial.Destroy();
+            }
             requestBanner();
             requestInterestitial();
         }

@@ -86,7 +86,7 @@ public class DemoTests
     [Fact]
     public void RequestBannerAndBigbannerOnlineOrShowsNetworkDialog()
     {
-        Assert.Matches("BANNER.*loaded\n.*INTERSTITIAL.*loaded", Press("InternetStatusRequestBannerAndBigbanner"));
+        Assert.Matches("BANNER.*destroyed\n.*INTERSTITIAL.*destroyed\n.*BANNER.*loaded\n.*INTERSTITIAL.*loaded", Press("InternetStatusRequestBannerAndBigbanner"));
         demo.checkNetwork.SetActive(false);
         Assert.Equal("", Press("InternetStatusRequestBannerAndBigbanner", false));
         Assert.True(demo.checkNetwork.activeSelf);

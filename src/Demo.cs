@@ -61,8 +61,7 @@ public class Demo : MonoBehaviour {
     
     public void requestBanner()
     {
-        string _AdsID = "YOUR_BANNER_AD_UNIT_ID";
-        bannerview = new BannerView(_AdsID, AdSize.SmartBanner, AdPosition.Bottom);
+        bannerview = new BannerView("YOUR_BANNER_AD_UNIT_ID", AdSize.SmartBanner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
 
         bannerview.LoadAd(request);

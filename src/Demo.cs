@@ -15,7 +15,7 @@ public class Demo : MonoBehaviour {
     public GameObject CheckNoloadVideoDialog;
     public GameObject checkNetwork;
 
-    private bool CheckInternet = false;
+    private bool showNoVideoDialog = false;
     private bool showBigBanner = false;
 
     void Awake()
@@ -51,7 +51,7 @@ public class Demo : MonoBehaviour {
 
         // The dialog is reactivated every frame while the flag is set; only DisableNetWorkDialog
         // clears it.
-        if (CheckInternet)
+        if (showNoVideoDialog)
         {
             CheckNoloadVideoDialog.SetActive(true);
           
@@ -145,7 +145,7 @@ public class Demo : MonoBehaviour {
         }
         else
         {
-            CheckInternet = true;
+            showNoVideoDialog = true;
         }
     }    
 
@@ -183,7 +183,7 @@ public class Demo : MonoBehaviour {
     {
         CheckNoloadVideoDialog.SetActive(false);
 
-        CheckInternet = false;
+        showNoVideoDialog = false;
     }
 
     public void DisableCheckInternetDialog()
@@ -230,7 +230,7 @@ public class Demo : MonoBehaviour {
             else
             {
 
-                CheckInternet = true;
+                showNoVideoDialog = true;
             }
             
         }
